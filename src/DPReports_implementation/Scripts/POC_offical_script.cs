@@ -325,7 +325,7 @@ namespace SmartView.CustomLogic
 		{
 		string[] arr = new string[] { screenTagExpr };
 		if (screenTagExpr.Contains('.')) arr = screenTagExpr.Split('.');
-		string tagName = getScreenTag(arr[0].Replace('#'.ToString(), ""))._Name.Split('/').Last();
+		string tagName = getScreenTag(arr[0].Replace("#", ""))._Name.Split('/').Last();
 		if (arr.Length > 1)
 		{
 		for (int i = 1; i < arr.Length; i++)
